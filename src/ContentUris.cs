@@ -36,9 +36,7 @@ namespace DorvaTix.Controls.Design
                         lpString = lpUri.ToString();
                         if (lpString != null)
                         {
-                            // Unlike the source converter, this match is case-sensitive, so
-                            // ".XAML" files are left out.
-                            if (System.IO.Path.GetExtension(lpString) == ".xaml")
+                            if (System.IO.Path.GetExtension(lpString).Equals(".xaml", StringComparison.InvariantCultureIgnoreCase))
                                 lpData.Add(lpUri);
                         }
                     }

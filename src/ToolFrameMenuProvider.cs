@@ -212,9 +212,8 @@ namespace DorvaTix.Controls.Design
                                     lpName = lpName + "(" + lpItem.SelectedItem.Title + ")";
                                 //Add a menu item
                                 MenuAction lpAction = new MenuAction(lpName);
-                                // Because the display name may carry a title suffix, e.g.
-                                // "Left(Output)", it can differ from the frame name matched on the
-                                // next check.
+                                // The display name may carry a title suffix, e.g. "Left(Output)";
+                                // choosing it writes only the frame name before the "(".
                                 lpAction.Checkable = true;
                                 lpAction.Execute += new EventHandler<MenuActionEventArgs>(RelativeToAction_Execute);
                                 //Check current item - compare by name as compare by item might not working in design mode
@@ -232,8 +231,8 @@ namespace DorvaTix.Controls.Design
         }
 
         /// <summary>
-        /// Writes the clicked entry's display name into RelativeTo, including any "(Title)" suffix
-        /// appended when the menu was built.
+        /// Writes the clicked entry's frame name into RelativeTo, without the "(Title)" suffix
+        /// appended when the menu was built; a frame's Name never holds a parenthesis.
         /// </summary>
         void RelativeToAction_Execute(object sender, MenuActionEventArgs e)
         {
@@ -242,7 +241,7 @@ namespace DorvaTix.Controls.Design
 
             if (lpModel != null && lpAction != null)
             {
-                lpModel.Properties[ToolFrame.RelativeToProperty].SetValue(lpAction.DisplayName);
+                lpModel.Properties[ToolFrame.RelativeToProperty].SetValue(lpAction.DisplayName.Split('(')[0]);
             }
         }
 
