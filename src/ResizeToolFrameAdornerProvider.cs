@@ -61,6 +61,15 @@ namespace DorvaTix.Controls.Design
 			base.Activate(item, view);
 		}
 
+		protected override void Deactivate()
+		{
+			// Releases what Activate attached, so the reused thumb can join the next panel.
+			adornedControlModel.PropertyChanged -= new PropertyChangedEventHandler(item_PropertyChanged);
+			ToolFrameAdornerPanel.Children.Remove(fThumb);
+			Adorners.Remove(ToolFrameAdornerPanel);
+			base.Deactivate();
+		}
+
 		void item_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// Any of these can move the free edge or change which edge is free, so the thumb is

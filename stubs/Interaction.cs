@@ -103,6 +103,10 @@ namespace Microsoft.Windows.Design.Interaction
         protected virtual void Activate(ModelItem item, DependencyObject view)
         {
         }
+
+        protected virtual void Deactivate()
+        {
+        }
     }
 
     public enum AdornerStretch
