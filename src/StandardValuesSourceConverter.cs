@@ -50,8 +50,7 @@ namespace DorvaTix.Controls.Design
             }
 
             // With no context or service this is an empty collection, not null.
-            StandardValuesCollection lpCollection = new StandardValuesCollection(lpData);
-            return lpCollection;
+            return new StandardValuesCollection(lpData);
         }
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
