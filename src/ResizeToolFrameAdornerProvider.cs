@@ -45,8 +45,7 @@ namespace DorvaTix.Controls.Design
 
 		void CreateTemplate()
 		{
-			Resources resourcesDictionary = new Resources();
-			fThumb.Style = resourcesDictionary["ResizeThumbTemplate"] as Style;
+			fThumb.Style = new Resources()["ResizeThumbTemplate"] as Style;
 		}
 		AdornerPanel ToolFrameAdornerPanel;
 		protected override void Activate(ModelItem item, DependencyObject view)
