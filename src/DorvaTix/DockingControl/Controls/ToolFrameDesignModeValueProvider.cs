@@ -3,7 +3,7 @@ using Microsoft.Windows.Design.Model;
 namespace DorvaTix.DockingControl.Controls
 {
 	/// <summary>
-	/// Panels always show docked while designing, because the floating location reads as None.
+	/// Panels always show docked while designing, because every Location reads as None.
 	/// </summary>
 	class ToolFrameDesignModeValueProvider : DesignModeValueProvider
 	{
